@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TruckSelectionScript : MonoBehaviour
+{
+	public static int selectedBus;
+}
