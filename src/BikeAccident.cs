@@ -3,6 +3,7 @@ using UnityEngine;
 public class BikeAccident : MonoBehaviour {
 	
 	void OnCollisionEnter (Collision collision) {	
+		GameOver();
 	
 	}
 	

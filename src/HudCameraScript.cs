@@ -129,6 +129,9 @@ public class HudCameraScript : MonoBehaviour
 		}
 				
 		setLevelValues();
+		pauseResumeButton.GetComponent<DialogButton>().TouchDown_Click_Event += delegate { resumeFunction(); };
+		pauseRestartButton.GetComponent<DialogButton>().TouchDown_Click_Event += delegate { Application.LoadLevel("GamePlay"); };
+		pauseMainMenuButton.GetComponent<DialogButton>().TouchDown_Click_Event += delegate { Application.LoadLevel(1); };
 			
 		// totalTime must be captured after setLevelValues so the time ratios use this level's full
 		// duration; a level number missing from the switch leaves mytime at its Inspector value.

@@ -71,6 +71,7 @@ public class PickPointObjective : LevelObject {
         // objective.
         transform.parent.GetComponent<SelectLevelObjective>().levelObjective = null;
         objectiveSound.Play();
+        objectiveComplete();
         Destroy(gameObject);
 
     }
