@@ -136,6 +136,17 @@ public class GamePlayTests : GameTest
 		AssertRoundEnded("Crash");
 	}
 
+	void AssertPaused(bool isPaused, HudCameraScript paused, GameObject race)
+	{
+		Assert.Equal(isPaused, paused.isPause);
+		Assert.Equal(!isPaused, paused.hudObj.activeSelf);
+		Assert.Equal(isPaused, paused.pauseMenu.activeSelf);
+		Assert.Equal(!isPaused, race.GetComponent<Way_Points>().enabled);
+		Assert.Equal(!isPaused, race.GetComponentsInChildren<Animator>()[0].enabled);
+		Assert.All(bike.GetComponents<AudioSource>(), a => Assert.Equal(!isPaused, a.enabled));
+		Assert.Equal(isPaused ? 0f : 1f, Time.timeScale);
+	}
+
 	[Fact]
 	public void PauseFreezesTheRoundAndItsMenuResumesRestartsOrQuits()
 	{
@@ -146,22 +157,9 @@ public class GamePlayTests : GameTest
 		GameObject race = Find("gangsterRace");
 		HudCameraScript paused = hud;
 		Scenes.Touch("pauseButton", TouchPhase.Began);
-		Assert.True(paused.isPause);
-		Assert.False(paused.hudObj.activeSelf);
-		Assert.True(paused.pauseMenu.activeSelf);
-		Assert.False(race.GetComponent<Way_Points>().enabled);
-		Assert.False(race.GetComponentsInChildren<Animator>()[0].enabled);
-		Assert.All(bike.GetComponents<AudioSource>(), a => Assert.False(a.enabled));
-		Assert.Equal(0f, Time.timeScale);
-
+		AssertPaused(true, paused, race);
 		Scenes.Click("pauseResumeButton");
-		Assert.False(paused.isPause);
-		Assert.True(paused.hudObj.activeSelf);
-		Assert.False(paused.pauseMenu.activeSelf);
-		Assert.True(race.GetComponent<Way_Points>().enabled);
-		Assert.True(race.GetComponentsInChildren<Animator>()[0].enabled);
-		Assert.All(bike.GetComponents<AudioSource>(), a => Assert.True(a.enabled));
-		Assert.Equal(1f, Time.timeScale);
+		AssertPaused(false, paused, race);
 
 		Scenes.Touch("pauseButton", TouchPhase.Began);
 		Scenes.Click("pauseRestartButton");

@@ -13,7 +13,7 @@ public class SisterGameTests : GameTest
 		for (int level = 1; level <= 2; level++)
 		{
 			GameObject child = Make("level" + level, controller);
-			Make("StartPosition", child, 5f * level, 0f, 7f).transform.eulerAngles = new Vector3(0f, 90f, 0f);
+			Make("StartPosition", child, 5f * level, 0f, 7f).transform.rotation = Quaternion.Euler(0f, 90f, 0f);
 			for (int i = 0; i <= level; i++)
 				Make("waypoint" + i, child);
 		}
@@ -125,9 +125,9 @@ public class SisterGameTests : GameTest
 		truck.lifter = Make("lifter");
 		truck.shutter = Make("shutter");
 		truck.body = Make("body");
-		truck.lifter.transform.eulerAngles = new Vector3(300f, 0f, 0f);
-		truck.shutter.transform.eulerAngles = new Vector3(340f, 0f, 0f);
-		truck.body.transform.eulerAngles = new Vector3(330f, 0f, 0f);
+		truck.lifter.transform.rotation = Quaternion.Euler(300f, 0f, 0f);
+		truck.shutter.transform.rotation = Quaternion.Euler(340f, 0f, 0f);
+		truck.body.transform.rotation = Quaternion.Euler(330f, 0f, 0f);
 		truck.lifterAngle = truck.shutterAngle = truck.truckBodyAngle = 100f;
 		GameObject[] parts = { truck.lifter, truck.shutter, truck.body };
 		List<string> order = new List<string>();
