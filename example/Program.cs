@@ -16,6 +16,7 @@ public static class Program
 		Scenes.Register();
 		Application.LoadLevel(level == 0 ? "Level_0" : "GamePlay");
 		Engine.Frame(0f);
+		Engine.Frame(0f);
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
