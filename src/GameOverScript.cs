@@ -86,9 +86,6 @@ public class GameOverScript : MonoBehaviour
         
         timeTxt.transform.GetComponent<TextMesh>().text = " "+PlayerPrefs.GetInt("Time") + " Sec";
         earningTxt.transform.GetComponent<TextMesh>().text = " "+PlayerPrefs.GetInt("Earning") + " $";
-        // This shows the stored total before the level-complete branch adds this round's earning,
-        // so on a completed level the label lags the saved value by one round.
-        totalEarningTxt.transform.GetComponent<TextMesh>().text   = " "+PlayerPrefs.GetInt("TotalEarning") + " $";
 
         LevelCompleteObject = GameObject.Find("LevelComplete");
         Debug.Log("Game Over Status "+ PlayerPrefs.GetString("GameOver"));
@@ -201,6 +198,7 @@ public class GameOverScript : MonoBehaviour
             LevelCompleteObject.SetActive(true);
         }
 
+        totalEarningTxt.transform.GetComponent<TextMesh>().text   = " "+PlayerPrefs.GetInt("TotalEarning") + " $";
 	}
 
     void Update()

@@ -22,7 +22,7 @@ public class GameOverTests : GameTest
 		Result("LevelComplete", 3);
 		Assert.Equal(" 40 Sec", Text("timeTxt"));
 		Assert.Equal(" 150 $", Text("earningTxt"));
-		Assert.Equal(" 100 $", Text("totalEarningTxt"));
+		Assert.Equal(" 250 $", Text("totalEarningTxt"));
 		Assert.Equal("3", Text("levelTxt"));
 		Assert.Equal(250, PlayerPrefs.GetInt("TotalEarning"));
 		Assert.Equal(4, PlayerPrefs.GetInt("UnlockedLevel"));
