@@ -144,6 +144,7 @@ public static class Scenes
 			Way_Points wayPoints = gangsterRace.AddComponent<Way_Points>();
 			wayPoints.path = path;
 			wayPoints.objectToMoveTowards = path.nodes[0];
+			wayPoints.isCustomStart = true;
 			wayPoints.speed = 10f;
 			wayPoints.turnSpeed = 5f;
 			wayPoints.enabled = false;

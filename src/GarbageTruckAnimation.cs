@@ -25,12 +25,19 @@ public class GarbageTruckAnimation : MonoBehaviour
     bool lowerTruckBody = false;
     bool truckBodyLowered = false;
 
+    // The angles turned so far, from the euler x at the start; euler x itself folds back past
+    // straight up or down, so it cannot show the lifter below 270 or the shutter above 90.
+    float lifterX;
+    float shutterX;
+
 	// Use this for initialization
 	void Start () 
     {
         lowerLifterStand = true;
         lowerShutter = true;
         lowerTruckBody = true;
+        lifterX = lifter.transform.rotation.eulerAngles.x;
+        shutterX = shutter.transform.rotation.eulerAngles.x;
 	}
 	
 	// Update is called once per frame
@@ -38,16 +45,15 @@ public class GarbageTruckAnimation : MonoBehaviour
     {
         if (lowerLifterStand)
         {
-            // rotation.x is a quaternion component, not degrees, so this step mixes a quaternion
-            // value with a per-frame angle.
-            float rotation = lifter.transform.rotation.x - Time.deltaTime * lifterAngle;
+            float rotation = -Time.deltaTime * lifterAngle;
             
            
-            // Stops once the euler x angle falls to 270 or below; Unity reports euler angles in 0
-            // to 360, so this assumes the lifter starts above 270.
-            if (lifter.transform.rotation.eulerAngles.x > 270)
+            // Stops once the lifter's angle falls to 270 or below; the lifter must start above
+            // 270.
+            if (lifterX > 270)
             {
                 lifter.transform.Rotate(Vector3.right, rotation);
+                lifterX += rotation;
             }
             else
             {
@@ -58,13 +64,14 @@ public class GarbageTruckAnimation : MonoBehaviour
         }
         else if (lifterStandLowered && lowerShutter)
         {
-            float rotation = shutter.transform.rotation.x + Time.deltaTime * shutterAngle;
+            float rotation = Time.deltaTime * shutterAngle;
             Debug.Log("Shutter Angle : " + shutter.transform.eulerAngles.x);
             // The test has two ranges because the angle wraps through 0/360 as the shutter rotates
             // past 360 up to 100.
-            if (shutter.transform.rotation.eulerAngles.x < 100 || shutter.transform.rotation.eulerAngles.x > 331)
+            if (shutterX < 100 || shutterX > 331)
             {
                 shutter.transform.Rotate(Vector3.right, rotation);
+                shutterX = (shutterX + rotation) % 360;
             }
             else
             {
@@ -74,7 +81,7 @@ public class GarbageTruckAnimation : MonoBehaviour
         }
         else if (lowerTruckBody || shutterLowered)
         {
-            float rotation = body.transform.rotation.x - Time.deltaTime * truckBodyAngle;
+            float rotation = -Time.deltaTime * truckBodyAngle;
             Debug.Log("TruckBody Angle : " + body.transform.eulerAngles.x);
             if (body.transform.rotation.eulerAngles.x > 300)
             {

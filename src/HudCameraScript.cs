@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class HudCameraScript : MonoBehaviour 
@@ -82,6 +83,8 @@ public class HudCameraScript : MonoBehaviour
 	private Ray myRay;
 	private Ray ray;
 	Touch touch;
+	Dictionary<int, Vector2> touchBeganPositions = new Dictionary<int, Vector2>();
+	Vector2 touchBeganPosition;
 	GameObject lifeAndTimeBar;
 	
 	bool consumeLifeFlag;
@@ -239,14 +242,16 @@ public class HudCameraScript : MonoBehaviour
 			for (var i = 0; i < Input.touchCount; i++)
 			{
 				touch = Input.GetTouch(i);
-		    	ray = HudCamera.ScreenPointToRay(touch.position);
+				if (touch.phase == TouchPhase.Began)
+					touchBeganPositions[touch.fingerId] = touch.position;
+				// A lift is tested where its touch began, so a finger that slid off its button still
+				// releases it.
+		    	ray = HudCamera.ScreenPointToRay(touch.phase == TouchPhase.Ended && touchBeganPositions.TryGetValue(touch.fingerId, out touchBeganPosition) ? touchBeganPosition : touch.position);
 		 	    if (Physics.Raycast(ray,out hit))
 		 	    {	
 		 	    	if (touch.phase == TouchPhase.Began)
 		 	    	{
-							// On devices, begin and pause handling only run on the Began phase; a
-							// finger that slides off a button ends over a different collider, so
-							// that button's end handler never resets its value.
+							// On devices, begin and pause handling only run on the Began phase.
 							touchBegainFunctions(hit);						
 							
 		 					if(!isPause)

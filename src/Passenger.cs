@@ -75,10 +75,9 @@ public class Passenger : MonoBehaviour
                     }
                     else
                     {
-                        // Several CarCollider hits in one frame can raise the event more than once
-                        // before the loop ends.
                         if(OnWalkCompleteEvent != null) OnWalkCompleteEvent(this.gameObject);
                         starWalking = false;
+                        break;
                     }
                 }
             }

@@ -82,8 +82,7 @@ public class PickPointObjective : LevelObject {
 	 **/
     void OnTriggerEnter(Collider collidedObject)
     {
-        // next is enabled on any trigger contact, even when the collider's tag does not match.
-        if (next != null) next.SetActive(true);
+        if (next != null && collidedObject.tag == ObjectTag) next.SetActive(true);
         if (collidedObject.tag == ObjectTag)
         {
             // The collider is disabled first, so a second contact in the same frame cannot run

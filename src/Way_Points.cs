@@ -29,7 +29,7 @@ public class Way_Points : MonoBehaviour
 	
 	private bool follow=true;
 	
-	void start ()
+	void Start ()
 	{
 		follow = false; // to make sure there wont be two triggers
 		Debug.Log ("TrainWayPointFollow starts");
@@ -82,14 +82,15 @@ public class Way_Points : MonoBehaviour
 	{
 		
 		//If the distance is less than 2 then seems to be target is almost reached.move to next node.
-		if ((transform.position - path.nodes [currentNodeIndex].transform.position).magnitude < 2) {
-			// Coming within 2 units of the current node advances to the next one.
+		if ((path.isCircular || currentNodeIndex < path.nodes.Length - 1) && (transform.position - path.nodes [currentNodeIndex].transform.position).magnitude < 2) {
+			// Coming within 2 units of the current node advances to the next one; a path that is
+			// not circular stays on its last node.
 			currentNodeIndex++;
-			objectToMoveTowards = path.nodes [currentNodeIndex];
+			objectToMoveTowards = path.nodes [currentNodeIndex % path.nodes.Length];
 		}
 		//If its a circular path turn back to the first waypoint
-		if (path.isCircular && path.nodes.Length - 1 == currentNodeIndex) {
-			// On a circular path the index goes back to 0 as soon as it reaches the last slot.
+		if (path.isCircular && path.nodes.Length == currentNodeIndex) {
+			// On a circular path the index goes back to 0 once it passes the last node.
 			currentNodeIndex = 0;
 			objectToMoveTowards = path.nodes [currentNodeIndex];
 			currentNodeTrasform = path.nodes [currentNodeIndex].transform;

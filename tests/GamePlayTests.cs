@@ -65,6 +65,10 @@ public class GamePlayTests : GameTest
 		Assert.True(control.nos);
 		Scenes.Touch("nitroButton", TouchPhase.Ended);
 		Assert.False(control.nos);
+		// A finger that slides off its button before it lifts still releases the button.
+		Scenes.Touch("right_btn", TouchPhase.Began);
+		Scenes.Touch("timeBar", TouchPhase.Ended);
+		Assert.Equal(0f, control.steerval);
 
 		// In the editor a mouse click does what a touch does.
 		Application.platform = RuntimePlatform.WindowsEditor;
@@ -235,6 +239,7 @@ public class GamePlayTests : GameTest
 		Assert.Null(Find("pickPoint"));
 		Assert.False(second.activeSelf);
 		Run(0.02f);
+		Assert.True(Find("gangsterRace").transform.position.x > 190f);
 		Scenes.Hit("gangster");
 		Run(0.02f);
 		Assert.True(second.activeSelf);
@@ -430,6 +435,9 @@ public class GamePlayTests : GameTest
 		Way_Points way = wolf.AddComponent<Way_Points>();
 		way.path = path;
 		way.objectToMoveTowards = path.nodes[0];
+		// A custom start takes its node index from objectToMoveTowards.
+		way.isCustomStart = true;
+		way.currentNodeIndex = 2;
 		way.speed = 10f;
 		way.turnSpeed = 5f;
 		Run(0.5f);
@@ -440,7 +448,17 @@ public class GamePlayTests : GameTest
 		Assert.Same(path.nodes[1], way.objectToMoveTowards);
 		wolf.transform.position = path.nodes[1].position;
 		Run(0.02f);
+		Assert.Same(path.nodes[2], way.objectToMoveTowards);
+		wolf.transform.position = path.nodes[2].position;
+		Run(0.02f);
 		Assert.Equal(0, way.currentNodeIndex);
+		Assert.Same(path.nodes[0], way.objectToMoveTowards);
+
+		// A path that is not circular stays on its last node.
+		path.isCircular = false;
+		way.currentNodeIndex = 2;
+		Run(0.02f);
+		Assert.Equal(2, way.currentNodeIndex);
 
 		way.setNewPath(path);
 		Vector3 stopped = wolf.transform.position;

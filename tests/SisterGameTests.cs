@@ -135,12 +135,16 @@ public class SisterGameTests : GameTest
 		{
 			Quaternion[] before = parts.Select(p => p.transform.rotation).ToArray();
 			Run(0.02f);
+			// 100 degrees a second turns 2 degrees in a 0.02 s frame.
+			if (frame == 0) Assert.InRange(truck.lifter.transform.eulerAngles.x, 297.99f, 298.01f);
 			for (int i = 0; i < 3; i++)
 				if (!before[i].Equals(parts[i].transform.rotation) && order.LastOrDefault() != parts[i].name)
 					order.Add(parts[i].name);
 		}
 		Assert.Equal(new[] { "lifter", "shutter", "body" }, order);
-		Assert.True(truck.lifter.transform.eulerAngles.x <= 270f);
+		// The lifter stops at 270 and the shutter, past straight up, at 100.
+		Assert.InRange(truck.lifter.transform.eulerAngles.x, 268f, 270f);
+		Assert.InRange(truck.shutter.transform.forward.z, -0.21f, -0.17f);
 		Assert.True(truck.body.transform.eulerAngles.x <= 300f);
 	}
 
