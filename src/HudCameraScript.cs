@@ -393,9 +393,6 @@ public class HudCameraScript : MonoBehaviour
 			{
 				mytime -= Time.deltaTime;
 				
-				float tempTime = mytime / totalTime;
-				float paddingTime = tempTime - 0.86625f ;
-				
 				if(!gameOver){
 					// Subtracting one more frame's delta makes the bar lead the clock slightly, so
 					// the bar reaches 0 one frame before mytime does.
@@ -430,23 +427,23 @@ public class HudCameraScript : MonoBehaviour
 		// scores 90. Example: 0.9 gives 200, 0.6 gives 150.
 		if(timeBarValue <= 0.8f && timeBarValue >= 0.5f)
 		{
-			earning = (int)(150);
+			earning = 150;
 		}
 		
 		if(timeBarValue <= 0.5f && timeBarValue >= 0.3f)
 		{		
-			earning = (int)(120);
+			earning = 120;
 		}
 		
 		// The else attaches only to this last band, so values above 0.8 fall through the earlier
 		// ifs and land here; values below 0 leave earning unchanged.
 		if(timeBarValue <= 0.3f && timeBarValue >= 0.0f)
 		{
-			earning = (int)(90);
+			earning = 90;
 		}
 		else if(timeBarValue> 0.8f)
 		{
-			earning = (int)(200);			
+			earning = 200;			
 		}
 		
 		if(raceIsOn){
@@ -474,9 +471,7 @@ public class HudCameraScript : MonoBehaviour
 		
 		// Both values are truncated before subtraction, e.g. totalTime 200 and mytime 57.6 give
 		// 200 - 57 = 143 seconds used.
-		int tempint = (int)totalTime - (int)mytime;
-		
-		PlayerPrefs.SetInt("Time",tempint);
+		PlayerPrefs.SetInt("Time",(int)totalTime - (int)mytime);
 		PlayerPrefs.SetString("GameOver","LevelComplete");
 		Application.LoadLevel("Game Over");
 	}
