@@ -6,15 +6,15 @@ public class Utils
 	{
 		// Maps a value on a 960-wide reference layout to pixels, e.g. 480 on a 1920-wide screen
 		// gives 960.
-		float num = valX / 960f * 100f;
-		return num / 100f * (float)Screen.width;
+		float percent = valX / 960f * 100f;
+		return percent / 100f * Screen.width;
 	}
 
 	public static float getY(float valY)
 	{
 		// Reference height is 640, so 320 on a 1080-high screen gives 540.
-		float num = valY / 640f * 100f;
-		return num / 100f * (float)Screen.height;
+		float percent = valY / 640f * 100f;
+		return percent / 100f * Screen.height;
 	}
 
 	public bool isBackKeyPressed()
@@ -24,21 +24,21 @@ public class Utils
 
 	public static float percX(float valX)
 	{
-		float num = valX / 960f * 100f;
-		return num / 100f * (float)Screen.width;
+		float percent = valX / 960f * 100f;
+		return percent / 100f * Screen.width;
 	}
 
 	public static float percY(float valY)
 	{
-		float num = valY / 640f * 100f;
-		return num / 100f * (float)Screen.height;
+		float percent = valY / 640f * 100f;
+		return percent / 100f * Screen.height;
 	}
 
 	public static Vector3 getVector3(Vector3 vect)
 	{
 		// Rescales x from the 960x640 (3:2) reference aspect to the current one; at 16:9 an x of 3
 		// becomes 3.56.
-		vect.x = vect.x * 640f / 960f * (float)Screen.width / (float)Screen.height;
+		vect.x = vect.x * 640f / 960f * Screen.width / Screen.height;
 		return vect;
 	}
 
@@ -46,30 +46,29 @@ public class Utils
 	{
 		float x = obj.localScale.x;
 		float y = obj.localScale.y;
-		// num2 is computed but never applied; only x scale and x position change.
-		float num = x * 640f / 960f * (float)Screen.width / (float)Screen.height;
-		float num2 = y * 960f / 640f * (float)Screen.width / (float)Screen.height;
-		obj.localScale = new Vector3(num, obj.localScale.y, obj.localScale.z);
-		float num3 = obj.localPosition.x * 640f / 960f * (float)Screen.width / (float)Screen.height;
-		obj.localPosition = new Vector3(num3, obj.localPosition.y, obj.localPosition.z);
+		// scaleY is computed but never applied; only x scale and x position change.
+		float scaleX = x * 640f / 960f * Screen.width / Screen.height;
+		float scaleY = y * 960f / 640f * Screen.width / Screen.height;
+		obj.localScale = new Vector3(scaleX, obj.localScale.y, obj.localScale.z);
+		float positionX = obj.localPosition.x * 640f / 960f * Screen.width / Screen.height;
+		obj.localPosition = new Vector3(positionX, obj.localPosition.y, obj.localPosition.z);
 	}
 
 	public static float getMultiObjectX(Transform obj)
 	{
 		float x = obj.localScale.x;
-		return x * 640f / 960f * (float)Screen.width / (float)Screen.height;
+		return x * 640f / 960f * Screen.width / Screen.height;
 	}
 
 	public static float getMultiObjectY(Transform obj)
 	{
 		float y = obj.localScale.y;
-		return y * 960f / 640f * (float)Screen.width / (float)Screen.height;
+		return y * 960f / 640f * Screen.width / Screen.height;
 	}
 
 	public static float getMultiObjPosX(float x)
 	{
-		float num = x * 640f / 960f * (float)Screen.width / (float)Screen.height;
-		return num;
+		return x * 640f / 960f * Screen.width / Screen.height;
 	}
 
 	public static bool isInternetConnected()
