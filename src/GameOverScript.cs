@@ -174,7 +174,7 @@ public class GameOverScript : MonoBehaviour
 
             // Levels 15 and above skip the banner, matching the cap that blocks the next button
             // beyond 15.
-            if (PlayerPrefs.GetInt("Level") < 15 )
+            if (PlayerPrefs.GetInt("Level") < GameConstants.totalLevels )
             {
                 levelComplete.SetActive(true);
             }
@@ -239,7 +239,7 @@ public class GameOverScript : MonoBehaviour
         }
 
         //Next Button
-        if (mhit.collider.gameObject == nextButton.gameObject && PlayerPrefs.GetInt("Level") < 15)
+        if (mhit.collider.gameObject == nextButton.gameObject && PlayerPrefs.GetInt("Level") < GameConstants.totalLevels)
         {
             loading.SetActive(true);
             PlayerPrefs.SetInt("Level",PlayerPrefs.GetInt("Level")+1);
@@ -272,7 +272,7 @@ public class GameOverScript : MonoBehaviour
     {
         // Without this check a tap at level 15 would write Level 16 and load a level beyond the
         // cap.
-        if (PlayerPrefs.GetInt("Level") < 15)
+        if (PlayerPrefs.GetInt("Level") < GameConstants.totalLevels)
         {
             loading.SetActive(true);
             PlayerPrefs.SetInt("Level", PlayerPrefs.GetInt("Level") + 1);
