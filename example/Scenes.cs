@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -205,13 +206,27 @@ public static class Scenes
 		return obj;
 	}
 
+	static List<KeyValuePair<string, int>> heldFingers = new List<KeyValuePair<string, int>>();
+	static int nextFingerId;
+
 	// A finger goes down on, or comes up from, the object at its point on the HUD camera's screen.
+	// Each finger put down has an id of its own; a lift takes the finger that went down on the object,
+	// or else the last one put down, slid there.
 	public static void Touch(string name, TouchPhase phase)
 	{
 		GameObject obj = Found(name);
 		if (obj == null) return;
 		Vector3 point = GameObject.Find("Hud Camera").GetComponent<Camera>().WorldToScreenPoint(obj.transform.position);
-		Input.touches = new Touch[] { new Touch { position = new Vector2(point.x, point.y), phase = phase } };
+		int fingerId = nextFingerId;
+		if (phase == TouchPhase.Began)
+			heldFingers.Add(new KeyValuePair<string, int>(name, nextFingerId++));
+		else
+		{
+			int held = heldFingers.FindLastIndex(finger => finger.Key == name);
+			if (held < 0) held = heldFingers.Count - 1;
+			if (held >= 0) { fingerId = heldFingers[held].Value; heldFingers.RemoveAt(held); }
+		}
+		Input.touches = new Touch[] { new Touch { fingerId = fingerId, position = new Vector2(point.x, point.y), phase = phase } };
 		Engine.Frame(0.02f);
 	}
 

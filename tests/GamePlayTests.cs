@@ -69,6 +69,13 @@ public class GamePlayTests : GameTest
 		Scenes.Touch("right_btn", TouchPhase.Began);
 		Scenes.Touch("timeBar", TouchPhase.Ended);
 		Assert.Equal(0f, control.steerval);
+		// Two fingers held at once: each lift releases the button its own finger went down on.
+		Scenes.Touch("fwd_btn", TouchPhase.Began);
+		Scenes.Touch("right_btn", TouchPhase.Began);
+		Scenes.Touch("right_btn", TouchPhase.Ended);
+		Scenes.Touch("fwd_btn", TouchPhase.Ended);
+		Assert.Equal(0f, control.speedvalue);
+		Assert.Equal(0f, control.steerval);
 
 		// In the editor a mouse click does what a touch does.
 		Application.platform = RuntimePlatform.WindowsEditor;
